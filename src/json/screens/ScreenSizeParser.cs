@@ -66,8 +66,7 @@ namespace libEvnenix.json.screens
             }
             catch (Exception e)
             {
-                // The log text names ScreenStatus even though the type parsed here is ScreenSize.
-                TdLogger.err("Cannot deserialize ScreenStatus. toParse= " + toParse);
+                TdLogger.err("Cannot deserialize ScreenSize. toParse= " + toParse);
                 TdLogger.err("Deserialize Exception is: " + e.Message);
             }
             return 0;
