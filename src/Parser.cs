@@ -154,9 +154,8 @@ namespace libEvnenix
             }
             if (sb.Length > 0)
             {
-                // The last chunk is trimmed by two characters before it is stored. This changes
-                // what text a reply must contain.
-                temp.Add(sb.ToString().Substring(0, sb.Length - 2));
+                // The last chunk drops the '/' that the loop appended after its final element.
+                temp.Add(sb.ToString().Substring(0, sb.Length - 1));
             }
             templateElts = temp.ToArray();
             indexArray = indexs.ToArray();
