@@ -1,0 +1,44 @@
+using System;
+using libEvnenix.parser;
+
+namespace libEvnenix.example
+{
+    /// <summary>
+    /// Does the control program's part: registers each template given as an argument, then hands
+    /// every line of standard input, as a device reply, to each parser.
+    /// </summary>
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            CallbackRegister register = new CallbackRegister();
+            foreach (string template in args)
+            {
+                register.addParserTemplate(template);
+                register.parserFn = resp =>
+                {
+                    Console.WriteLine("template: " + template);
+                    for (ushort i = 0; i < resp.count; i++)
+                    {
+                        Console.WriteLine("field " + (i + 1) + ": " + resp.getElt(i));
+                    }
+                    Console.WriteLine("value: " + resp.value);
+                };
+            }
+
+            string reply;
+            while ((reply = Console.ReadLine()) != null)
+            {
+                bool taken = false;
+                foreach (Parser p in register.parserList)
+                {
+                    taken |= p.retrieveDataResp(reply);
+                }
+                if (!taken)
+                {
+                    Console.WriteLine("no match");
+                }
+            }
+        }
+    }
+}
