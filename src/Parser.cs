@@ -199,6 +199,8 @@ namespace libEvnenix
                         catch (Exception ex)
                         {
                             TdLogger.err("Exception :" + ex.Message);
+                            resp.status = false;
+                            Array.Resize(ref resp.dataElts, i);
                             break;
                         }
                     }
