@@ -14,13 +14,13 @@ namespace libEvnenix.json.stream {
             try {
                 this.value = Newtonsoft.Json.JsonConvert.DeserializeObject<StreamStatus>(toParse);
                 if (value != null) {
-                    return (ushort)1;
+                    return 1;
                 }
             } catch(Exception ex) {
                 TdLogger.err("Cannot deserialize StreamStatusValue. toParse= " + toParse);
                 TdLogger.err("Deserialize Exception is: " + ex.Message);
             }
-            return (ushort)0;
+            return 0;
         }
     }
 }
