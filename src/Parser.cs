@@ -127,7 +127,7 @@ namespace libEvnenix
         private void parseTemplate(List<string> elts)
         {
             List<int> indexs = new List<int>();
-            List<string> temp = new List<string>();
+            List<string> chunks = new List<string>();
             templateEltCount = elts.Count;
             StringBuilder sb = new StringBuilder();
 
@@ -141,7 +141,7 @@ namespace libEvnenix
                     // separators. A field ends the current chunk.
                     if (sb.Length > 0)
                     {
-                        temp.Add(sb.ToString());
+                        chunks.Add(sb.ToString());
                         sb = new StringBuilder();
                     }
                     indexs.Add(i);
@@ -155,9 +155,9 @@ namespace libEvnenix
             if (sb.Length > 0)
             {
                 // The last chunk drops the '/' that the loop appended after its final element.
-                temp.Add(sb.ToString().Substring(0, sb.Length - 1));
+                chunks.Add(sb.ToString().Substring(0, sb.Length - 1));
             }
-            templateElts = temp.ToArray();
+            templateElts = chunks.ToArray();
             indexArray = indexs.ToArray();
         }
 
