@@ -92,7 +92,7 @@ namespace libEvnenix.json.images
         }
 
         /// <summary>
-        /// __bProps:: isUsed parse object
+        /// isUsed parse object
         /// </summary>
         public bool _isUsed { get; set; }
         /// <summary>
@@ -126,7 +126,7 @@ namespace libEvnenix.json.images
         }
 
         /// <summary>
-        /// __bProps:: isValid parse object
+        /// isValid parse object
         /// </summary>
         public bool _isValid { get; set; }
         /// <summary>

@@ -25,7 +25,7 @@ namespace libEvnenix.json.monitoring
         }
 
         /// <summary>
-        /// __bProps:: Duplicated parse object
+        /// Duplicated parse object
         /// </summary>
         public bool _isDuplicated { get; set; }
         /// <summary>
@@ -62,7 +62,7 @@ namespace libEvnenix.json.monitoring
             }
         }
         /// <summary>
-        /// __bProps:: Enabled parse object
+        /// Enabled parse object
         /// </summary>
         protected bool _isEnabled { get; set; }
         /// <summary>
@@ -94,7 +94,7 @@ namespace libEvnenix.json.monitoring
             }
         }
         /// <summary>
-        /// __bProps:: Overlapped parse object
+        /// Overlapped parse object
         /// </summary>
         protected bool _isOverlapped { get; set; }
         /// <summary>

@@ -135,7 +135,7 @@ namespace libEvnenix.json.timers
         }
 
         /// <summary>
-        /// __bProps:: xPause parse object
+        /// xPause parse object
         /// </summary>
         protected bool _xPause { get; set; }
         /// <summary>
@@ -170,7 +170,7 @@ namespace libEvnenix.json.timers
         }
 
         /// <summary>
-        /// __bProps:: xStart parse object
+        /// xStart parse object
         /// </summary>
         protected bool _xStart { get; set; }
         /// <summary>
@@ -206,7 +206,7 @@ namespace libEvnenix.json.timers
         }
 
         /// <summary>
-        /// __bProps:: xStop parse object
+        /// xStop parse object
         /// </summary>
         protected bool _xStop { get; set; }
         /// <summary>
